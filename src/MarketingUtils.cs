@@ -37,9 +37,8 @@ namespace GoogleAnalytics
                 return;
 			try
 			{
-				// Null only when the key is missing; a missing value name returns the default
-				// instead.
-				object mid = Registry.GetValue(ZENLAVO_LM_REG_KEY, REG_ENTRY_MID, DEFAULT_MID);
+				// Null when the key or the value is missing (Mono gives a default for a missing key).
+				object mid = Registry.GetValue(ZENLAVO_LM_REG_KEY, REG_ENTRY_MID, null);
 				if (mid != null)
 				{
 					// A non-string value, such as a DWORD, throws here, and the default stays.
@@ -53,7 +52,7 @@ namespace GoogleAnalytics
 			// A separate try, so a failed MID read still lets CGID load.
 			try
 			{
-				object cgid = Registry.GetValue(ZENLAVO_LM_REG_KEY, REG_ENTRY_CGID, DEFAULT_CGID);
+				object cgid = Registry.GetValue(ZENLAVO_LM_REG_KEY, REG_ENTRY_CGID, null);
 				if (cgid != null)
 				{
 					sm_CGID = (string) cgid;
